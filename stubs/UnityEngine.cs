@@ -70,9 +70,11 @@ namespace UnityEngine
 
     public static class JsonUtility
     {
+        private static JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
+
         public static T FromJson<T>(string json)
         {
-            return JsonSerializer.Deserialize<T>(json, new JsonSerializerOptions { IncludeFields = true });
+            return JsonSerializer.Deserialize<T>(json, options);
         }
     }
 }
