@@ -62,14 +62,14 @@ namespace com.fenrovio.iab.sdk
             mTapIabSDK.CallStatic("checkLicense", openFenroVioIfFailed);
         }
 
-        public void queryDLC(string sku, DLCEventHandler hanlder)
+        public void queryDLC(string sku, DLCEventHandler handler)
         {
             if (!inited)
             {
                 throw new ArgumentException("FenroVio call initSDK first");
             }
             // Same single-handler rule as checkLicense.
-            this.dlcHandler = hanlder;
+            this.dlcHandler = handler;
             AndroidJavaClass mTapIabSDK = new AndroidJavaClass("com.fenrovio.iab.IabBridge");
             mTapIabSDK.CallStatic("queryDLC", sku);
         }
